@@ -1,0 +1,11 @@
+using System;
+
+namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
+{
+    internal class TcChecksumMismatchException : ApplicationException
+    {
+        public TcChecksumMismatchException()
+        {
+        }
+    }
+}

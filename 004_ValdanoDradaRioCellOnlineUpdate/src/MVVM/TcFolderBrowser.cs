@@ -1,0 +1,18 @@
+using Microsoft.WindowsAPICodePack.Dialogs;
+
+namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
+{
+    public class TcFolderBrowser : TiFolderBrowser
+    {
+        public string GetDownloadFolder()
+        {
+            var dialog = new CommonOpenFileDialog
+                         {
+                             IsFolderPicker = true
+                         };
+
+            var dialogResult = dialog.ShowDialog();
+            return dialogResult == CommonFileDialogResult.Ok ? dialog.FileName : string.Empty;
+        }
+    }
+}

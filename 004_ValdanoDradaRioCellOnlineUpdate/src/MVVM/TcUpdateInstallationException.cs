@@ -1,0 +1,11 @@
+using System;
+
+namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
+{
+    internal class TcUpdateInstallationException : ApplicationException
+    {
+        public TcUpdateInstallationException()
+        {
+        }
+    }
+}

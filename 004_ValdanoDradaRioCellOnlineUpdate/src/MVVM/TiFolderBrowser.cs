@@ -1,0 +1,7 @@
+namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
+{
+    public interface TiFolderBrowser
+    {
+        string GetDownloadFolder();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Valdano.DradaRio.Cell.OnlineUpdate
+{
+    public enum TeDownloadResult
+    {
+        Success,
+        Failed,
+        Cancelled,
+        NoUpdateAvailable
+    }
+}

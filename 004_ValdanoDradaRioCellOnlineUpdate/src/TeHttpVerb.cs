@@ -1,0 +1,10 @@
+namespace Valdano.DradaRio.Cell.OnlineUpdate
+{
+    public enum TeHttpVerb
+    {
+        GET,
+        POST,
+        PUT,
+        DELETE
+    }
+}
