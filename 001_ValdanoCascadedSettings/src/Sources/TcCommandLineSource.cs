@@ -16,7 +16,7 @@ namespace Valdano.CascadedSettings.Sources
         /// Format of command lines is "-<SettingName>=<Value>"
         /// Evaluates: pathfragment1.pathfragment2 = value
         /// </summary>
-        private static readonly Regex SRegEx = new Regex("-(?<Path>[A-Za-z0-9\\\\-_\\.]+)=(?<Value>.*)",
+        private static readonly Regex SRegEx = new Regex("-(?<Path>[A-Za-z0-9\\-_\\.]+)=(?<Value>.*)",
                 RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace);
 
         private readonly Dictionary<String, String> mCommandlineSettings;

@@ -25,17 +25,19 @@ namespace Valdano.CascadedSettings.Utils
         {
             // A fresh flattener is used for nested levels because Flatten replaces mFlatSettings,
             // which would drop the results already collected here.
-            var flattenedCollection = new TcModelFlattener().Flatten(collectionSetting);
+            var items = collectionSetting.Values.ToList();
 
-            for (int i = 0; i < flattenedCollection.Count; i++)
+            for (int i = 0; i < items.Count; i++)
             {
-                var setting = flattenedCollection[i];
-                // The item's own name is dropped and replaced by the index: "Tool.Size" in
-                // collection "Tools" at index 2 becomes "Tools[2].Size".
-                var remainingFragments = setting.Name.Split('.').Skip(1).ToArray();
-                var name = $"{collectionSetting.Name}[{i}].{ string.Join(".", remainingFragments) }";
+                foreach (var setting in new TcModelFlattener().Flatten(new TcSettingsRoot(items[i])))
+                {
+                    // The item's own name is dropped and replaced by the index: "Tool.Size" in
+                    // collection "Tools" at index 2 becomes "Tools[2].Size", a plain item "Tools[2]".
+                    var remainingFragments = setting.Name.Split('.').Skip(1).Select(f => "." + f);
+                    var name = $"{collectionSetting.Name}[{i}]{ string.Concat(remainingFragments) }";
 
-                mFlatSettings.Add(new TcSimpleSetting(name, setting.Value));
+                    mFlatSettings.Add(new TcSimpleSetting(name, setting.Value));
+                }
             }
         }
 

@@ -51,6 +51,11 @@ namespace Valdano.CascadedSettings.Sources.Xml
                 root.Add(settingElement);
 
                 xmlPopulator.AddToXElement(settingElement, s);
+
+                if (s is TcComplexSetting complexSetting && complexSetting.Version > 1)
+                {
+                    settingElement.Add(new XAttribute(TcConstants.XML_VERSION_ATTRIBUTE, complexSetting.Version));
+                }
             }
 
             // The tree is built before this check, so a stream-based source throws only after that
