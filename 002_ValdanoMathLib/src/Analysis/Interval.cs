@@ -260,10 +260,10 @@ namespace Valdano.MathLib.Analysis
         /// Compares the provided interval to the current one.
         /// </summary>
         /// <param name="range">The range to compare wit</param>
-        /// <returns>The rounded sum of the differences of start and end.</returns>
+        /// <returns>The sign of the sum of the differences of start and end.</returns>
         public int CompareTo(Interval range)
         {
-            return (int)Math.Round(((this.Start - range.Start) + (this.End - range.End)), 0);
+            return Math.Sign((this.Start - range.Start) + (this.End - range.End));
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement {
         static Area() {
             BaseUnitSymbol = "m²";
             Units.Add(new Unit() { Factor = Convert.ToDecimal(1), Name="m²" });
-            Units.Add(new Unit() { Factor = Convert.ToDecimal(0.01), Name="cm²" });
+            Units.Add(new Unit() { Factor = Convert.ToDecimal(0.0001), Name="cm²" });
             Units.Add(new Unit() { Factor = Convert.ToDecimal(1E-06), Name="mm²" });
             Units.Add(new Unit() { Factor = Convert.ToDecimal(0.092903), Name="ft²" });
             Units.Add(new Unit() { Factor = Convert.ToDecimal(0.00064516), Name="in²" });

@@ -388,7 +388,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement
                 return false;
             }
 
-            return Facilities.IsSatisfiedBy(specification, this);
+            return specification(this);
         }
 
         /// <summary>
