@@ -80,7 +80,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
       var otherSemanticVersion = otherVersion as TcSemanticVersion;
       if (otherSemanticVersion != null)
       {
-        var thisSemanticVersion = new TcSemanticVersion(Major, Minor, Build, Revision.ToString(CultureInfo.InvariantCulture), null);
+        var thisSemanticVersion = new TcSemanticVersion(Major, Minor, Build, string.Empty, Revision.ToString(CultureInfo.InvariantCulture));
         return thisSemanticVersion.CompareTo(otherSemanticVersion);
       }
 

@@ -179,15 +179,16 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
                             {
                                 if (!int.TryParse(otherPreReleaseSubTag, out int otherPreReleaseNumericSubTag))
                                 {
-                                    // Only the numeric side is handled here; a non-numeric subtag
-                                    // against a numeric one falls to the ordinal compare, which
-                                    // for digit-leading text is not the mirror of this -1.
                                     return -1;
                                 }
                                 if (preReleaseNumericSubTag != otherPreReleaseNumericSubTag)
                                 {
                                     return preReleaseNumericSubTag.CompareTo(otherPreReleaseNumericSubTag);
                                 }
+                            }
+                            else if (int.TryParse(otherPreReleaseSubTag, out _))
+                            {
+                                return 1;
                             }
                             else if (preReleaseSubTag != otherPreReleaseSubTag)
                             {

@@ -26,7 +26,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             // Check if the temp file's parent directory is empty
             bool isDirectoryEmpty = !Directory.EnumerateFiles(directoryPath, "*.*", SearchOption.AllDirectories).Any();
             // Check to ensure we do not delete the temp path when it is empty
-            if (directoryPath != GetTempFileRootDirectory() && isDirectoryEmpty)
+            if (directoryPath != System.IO.Path.GetDirectoryName(GetTempFileRootDirectory()) && isDirectoryEmpty)
             {
                 Directory.Delete(directoryPath);
             }

@@ -18,11 +18,11 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
 		public static bool operator !=(TcUnitSymbols a, TcUnitSymbols b) => !(a == b);
 
 		/// <summary>
-		/// AngleVelocity is not compared, so two values that differ only there count as equal.
+		/// Compares every symbol and the unit system.
 		/// </summary>
 		public bool Equals(TcUnitSymbols other)
 		{
-			return string.Equals(Length, other.Length) && string.Equals(Weight, other.Weight) && string.Equals(Time, other.Time) && string.Equals(Velocity, other.Velocity) && string.Equals(Angle, other.Angle) && string.Equals(Force, other.Force) && UnitSystem.Equals(other.UnitSystem);
+			return string.Equals(Length, other.Length) && string.Equals(Weight, other.Weight) && string.Equals(Time, other.Time) && string.Equals(Velocity, other.Velocity) && string.Equals(AngleVelocity, other.AngleVelocity) && string.Equals(Angle, other.Angle) && string.Equals(Force, other.Force) && UnitSystem.Equals(other.UnitSystem);
 		}
 
 		public override int GetHashCode()
@@ -35,6 +35,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
 				hashCode = (hashCode * 397) ^ (Weight != null ? Weight.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (Time != null ? Time.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (Velocity != null ? Velocity.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ (AngleVelocity != null ? AngleVelocity.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (Angle != null ? Angle.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (Force != null ? Force.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (UnitSystem.GetHashCode());

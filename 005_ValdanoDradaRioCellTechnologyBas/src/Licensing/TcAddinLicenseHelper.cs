@@ -4,6 +4,7 @@ using Valdano.Licensing;
 using Valdano.Licensing.Base;
 using Valdano.Licensing.Base.ChallengeResponse;
 using Valdano.Licensing.Base.Results;
+using Valdano.DradaRio.Cell.TechnologyBase.Logging;
 
 namespace Valdano.DradaRio.Cell.TechnologyBase.Licensing
 {
