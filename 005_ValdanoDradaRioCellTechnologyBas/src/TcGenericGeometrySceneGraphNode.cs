@@ -56,6 +56,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
       }
       set
       {
+        value = value.ToList();
         this.mGeometries.Clear();
         foreach (var geometricObject in value)
         {

@@ -121,17 +121,19 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
 
             var nearTriangles = new List<TcTriangleData>();
 
-            var cellsTriangle = new TcTriangleData(faceId, triangle);
+            var aabb = triangle.GetAabb(Pose.Identity);
+            DetermineCellIndexBounds((Vector3D)aabb.Minimum, (Vector3D)aabb.Maximum,
+            out var iMin, out var iMax, out var jMin, out var jMax, out var kMin, out var kMax,
+                out var iMaxIndex, out var jMaxIndex, out var kMaxIndex);
 
-            // Scans every cell instead of the cells around the given triangle, so the result is
-            // every stored triangle with the same faceId.
+            // Scans the cells that the given triangle's box overlaps, clamped to the grid.
             if (mRaster != null)
             {
-                for (var i = 0; i < mStepCountX; i++)
+                for (var i = Math.Max(iMin, 0); i <= Math.Min(iMax, iMaxIndex); i++)
                 {
-                    for (var j = 0; j < mStepCountY; j++)
+                    for (var j = Math.Max(jMin, 0); j <= Math.Min(jMax, jMaxIndex); j++)
                     {
-                        for (var k = 0; k < mStepCountZ; k++)
+                        for (var k = Math.Max(kMin, 0); k <= Math.Min(kMax, kMaxIndex); k++)
                         {
                             var cell = mRaster[i, j, k];
 
@@ -190,8 +192,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             out var iMin, out var iMax, out var jMin, out var jMax, out var kMin, out var kMax,
                 out _, out _, out _);
 
-            // The point lies outside the grid. A point exactly on the maximum face gives index
-            // step count and is also rejected, because the index is not clamped.
+            // The point lies outside the grid.
             if ((iMax < 0) || (jMax < 0) || (kMax < 0) || (iMin > mStepCountX - 1) || (jMin > mStepCountY - 1) || (kMin > mStepCountZ - 1))
             {
                 return result;
@@ -269,8 +270,8 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         }
 
         /// <summary>
-        /// Indexes are raw floor values and may fall below zero or above the max index; callers
-        /// must reject or clamp them. E.g. x = 25 with minimum 0 and cell size 10 gives index 2.
+        /// Indexes are floor values (the maximum face counts to the last cell) and may fall below
+        /// zero or above the max index; callers must reject or clamp them. E.g. x = 25 with minimum 0 and cell size 10 gives index 2.
         /// </summary>
         private void DetermineCellIndexBounds(Vector3D min, Vector3D max,
             out Int32 iMin, out Int32 iMax, out Int32 jMin, out Int32 jMax, out Int32 kMin, out Int32 kMax,
@@ -280,12 +281,22 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             jMaxIndex = mStepCountY - 1;
             kMaxIndex = mStepCountZ - 1;
 
-            iMin = (Int32)Math.Floor((min.X - mMinimum.X) / mCellSize.X);
-            iMax = (Int32)Math.Floor((max.X - mMinimum.X) / mCellSize.X);
-            jMin = (Int32)Math.Floor((min.Y - mMinimum.Y) / mCellSize.Y);
-            jMax = (Int32)Math.Floor((max.Y - mMinimum.Y) / mCellSize.Y);
-            kMin = (Int32)Math.Floor((min.Z - mMinimum.Z) / mCellSize.Z);
-            kMax = (Int32)Math.Floor((max.Z - mMinimum.Z) / mCellSize.Z);
+            iMin = CellIndex(min.X, mMinimum.X, mMaximum.X, mCellSize.X, mStepCountX);
+            iMax = CellIndex(max.X, mMinimum.X, mMaximum.X, mCellSize.X, mStepCountX);
+            jMin = CellIndex(min.Y, mMinimum.Y, mMaximum.Y, mCellSize.Y, mStepCountY);
+            jMax = CellIndex(max.Y, mMinimum.Y, mMaximum.Y, mCellSize.Y, mStepCountY);
+            kMin = CellIndex(min.Z, mMinimum.Z, mMaximum.Z, mCellSize.Z, mStepCountZ);
+            kMax = CellIndex(max.Z, mMinimum.Z, mMaximum.Z, mCellSize.Z, mStepCountZ);
+        }
+
+        /// <summary>
+        /// The floor of the value's position in cells; a value on the maximum face belongs to the
+        /// last cell.
+        /// </summary>
+        private static Int32 CellIndex(double value, double minimum, double maximum, double cellSize, Int32 stepCount)
+        {
+            var index = (Int32)Math.Floor((value - minimum) / cellSize);
+            return index == stepCount && value <= maximum ? stepCount - 1 : index;
         }
 
         private Int32 TryAddTriangleToSpace(Int32 faceId, Triangle triangle)

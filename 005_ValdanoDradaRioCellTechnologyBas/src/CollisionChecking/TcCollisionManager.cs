@@ -277,11 +277,11 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
                 mCollisionObjectProviderMap.Add(collisionObject, objectProvider);
                 if (collisionObject.GeometricObject.Shape is TriangleMeshShape triangleMesh)
                 {
-                    // A mesh without a partition gets a dynamic AABB tree. An existing partition
-                    // is kept.
+                    // A mesh without a partition gets one of MeshPartitionType. An existing
+                    // partition is kept.
                     if (triangleMesh.Partition == null)
                     {
-                        triangleMesh.Partition = new DynamicAabbTree<int>();
+                        triangleMesh.Partition = partitionMap[MeshPartitionType]();
                     }
                 }
                 mCollisionDomain.CollisionObjects.Add(collisionObject);
