@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages;
 
@@ -6,12 +7,12 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication
     public static class TcAnalyticsWriterExtensions
     {
         /// <summary>
-        /// The value sent as seconds since startup is the CPU time the process has used, truncated
-        /// to whole seconds, not wall-clock time. For example, 12.9 s of CPU becomes 12.
+        /// The value sent as seconds since startup is the wall-clock time since the process
+        /// started, truncated to whole seconds. For example, 12.9 s becomes 12.
         /// </summary>
         public static void WriteExit(this TiAnalyticsWriter writer, string reason)
         {
-            writer.WriteMessage(new TcExitMessage((int)Process.GetCurrentProcess().TotalProcessorTime.TotalSeconds, reason));
+            writer.WriteMessage(new TcExitMessage((int)(DateTime.Now - Process.GetCurrentProcess().StartTime).TotalSeconds, reason));
         }
     }
 }
