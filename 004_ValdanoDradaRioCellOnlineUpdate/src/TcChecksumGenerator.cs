@@ -23,11 +23,11 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 }
                 catch (IOException ioe)
                 {
-                    TcLogger.WriteError($"IO Exception on checking checksum [Id:{TeMessageId.Id_Update_Checksum}]", ioe);
+                    TcLogger.WriteError($"IO Exception on checking checksum [Id:{TeMessageId.IoExceptionOnCheckingCheckSum}]", ioe);
                 }
                 catch (UnauthorizedAccessException uae)
                 {
-                    TcLogger.WriteError($"UnauthorizedAccessException on checking checksum [Id:{TeMessageId.Id_Update_Checksum_Unauthorized}]", uae);
+                    TcLogger.WriteError($"UnauthorizedAccessException on checking checksum [Id:{TeMessageId.UnauthorizedAccessExceptionCheckingCheckSum}]", uae);
                 }
             }
 

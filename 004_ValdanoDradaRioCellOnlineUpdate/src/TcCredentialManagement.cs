@@ -25,7 +25,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                     Resources.EnterCredentials,
                     ApplicationName,
                     null,
-                    TeCredentialSaveOption.SaveCheckCheckBox);
+                    TeCredentialSaveOption.Selected);
 
                 if (cred == null)
                 {
@@ -33,7 +33,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                     return null;
                 }
 
-                if (cred.CredentialSaved == TeCredentialSaveOption.SaveCheckCheckBox)
+                if (cred.CredentialSaved == TeCredentialSaveOption.Selected)
                 {
                     TcLogger.WriteInfo("The user saved the the credentials.");
                     TcCredentialManager.WriteCredential(ApplicationName, cred.UserName, cred.Password, TeCredentialPersistence.LocalMachine);

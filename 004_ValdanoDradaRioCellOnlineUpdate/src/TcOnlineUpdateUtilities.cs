@@ -33,7 +33,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 
             if (!GetUpdateRepository(userName, passWord, artifactory, out var updateRepository, out _))
             {
-                TcLogger.WriteError($"Request for update info failed. User is unknown or not part of update group. [Id:{TeMessageId.Id_Update_Get_Info_Unauthorized}]");
+                TcLogger.WriteError($"Request for update info failed. User is unknown or not part of update group. [Id:{TeMessageId.RequestForUpdateInfoFailed}]");
                 return false;
             }
             
@@ -46,7 +46,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             TcLogger.WriteInfo("Before MakeRequest. Endpoint = " + mRestClient.EndPoint);
             if (!mRestClient.MakeRequest(userName, passWord, out var response))
             {
-                TcLogger.WriteError($"Request for update info failed. Request = {response} [Id:{TeMessageId.Id_Update_Get_Info_Unauthorized}");
+                TcLogger.WriteError($"Request for update info failed. Request = {response} [Id:{TeMessageId.RequestForUpdateInfoFailed}]");
                 return false;
             }
 
@@ -81,14 +81,14 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 
                 if (!mRestClient.MakeRequest(userName, passWord, out var response))
                 {
-                    TcLogger.WriteError($"MakeRequest failed: Response = {response} [Id:{TeMessageId.Id_Update_Get_Repo_Error}]");
+                    TcLogger.WriteError($"MakeRequest failed: Response = {response} [Id:{TeMessageId.MakeRequestFailed}]");
                     if (!response.Contains(ERROR_404))
                     {
                         continue;
                     }
 
                     isError404 = true;
-                    TcLogger.WriteError($"ERROR_404 detected: {response} [Id:{TeMessageId.Id_Update_Get_Repo_Error_404}]");
+                    TcLogger.WriteError($"ERROR_404 detected: {response} [Id:{TeMessageId.Error404Detected}]");
                     return false;
                 }
 
@@ -124,7 +124,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 mRestClient.EndPoint = artifactory + updateRepository + changeLogName + language;
                 if (!mRestClient.MakeRequest(userName, passWord, out response))
                 {
-                    TcLogger.WriteError($"Request for fallback Changelog failed. [Id:{TeMessageId.Id_Update_Get_Changelog_Fallback_Failed}]");
+                    TcLogger.WriteError($"Request for fallback Changelog failed. [Id:{TeMessageId.RequestForFallbackChangelogFailed}]");
                     return string.Empty;
                 }
                 return response;
@@ -194,7 +194,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             }
             catch (Exception e)
             {
-                TcLogger.WriteError($"Could not start InstFWcmd [Id:{ TeMessageId.Id_Update_Inst_Fw_Cmd_Failed}", e);
+                TcLogger.WriteError($"Could not start InstFWcmd [Id:{ TeMessageId.CouldNotStartInstFWcmd}]", e);
             }
 
             if (installedPackages?.Children().FirstOrDefault(c => c.Value<string>("Id") == packageName) != null)
@@ -234,7 +234,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             }
             catch (Exception)
             {
-                TcLogger.WriteError($"CurrentUserIsLocalAdmin() failed. [Id:{TeMessageId.Id_Update_User_Is_Not_Admin}]");
+                TcLogger.WriteError($"CurrentUserIsLocalAdmin() failed. [Id:{TeMessageId.CurrentUserIsLocalAdminFailed}]");
             }
 
             return returnValue;
@@ -254,8 +254,8 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             TcLogger.WriteInfo("Before MakeRequest. Endpoint = " + mRestClient.EndPoint);
             if (!mRestClient.MakeRequest("", "", out var response))
             {
-                TcLogger.WriteError($"MakeRequest failed: response = {response} [Id:{TeMessageId.Id_Update_Get_Repo_Error}");
-                TcLogger.WriteError($"GetPossibleRepositories failed. [Id:{TeMessageId.Id_Update_Get_Possible_Repositories_Failed}]");
+                TcLogger.WriteError($"MakeRequest failed: response = {response} [Id:{TeMessageId.MakeRequestFailed}]");
+                TcLogger.WriteError($"GetPossibleRepositories failed. [Id:{TeMessageId.GetPossibleRepositoriesFailed}]");
                 return possibleRepositories;
             }
 

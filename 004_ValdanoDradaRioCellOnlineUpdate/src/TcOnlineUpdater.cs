@@ -9,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Interop;
-using Microsoft.WindowsAPICodePack.Shell;
 using Valdano.CascadedSettings;
 using Valdano.DradaRio.Cell.OnlineUpdate.MVVM;
 using Valdano.DradaRio.Cell.OnlineUpdate.Properties;
@@ -53,7 +52,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                                   MessageBoxButton.OK,
                                   TeMessageBoxIcons.Information);
 
-                TcLogger.WriteError($"CheckForInternetConnection() failed [Id:{TeMessageId.Id_Update_No_Internet_Connection}]");
+                TcLogger.WriteError($"CheckForInternetConnection() failed [Id:{TeMessageId.CheckForInternetConnectionFailed}]");
                 return false;
             }
 
@@ -62,7 +61,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             TcLogger.WriteInfo("Before GetUserNameAndPassword()");
             if (!TcOnlineUpdateUtilities.GetUserNameAndPassword(out mUserName, out mPassWord))
             {
-                TcLogger.WriteError($"GetUserNameAndPassword() failed [Id:{TeMessageId.Id_Update_No_Credentials}]");
+                TcLogger.WriteError($"GetUserNameAndPassword() failed [Id:{TeMessageId.GetUserNameAndPasswordFailed}]");
                 return false;
             }
 
@@ -80,7 +79,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 
                         if (!TcOnlineUpdateUtilities.GetUserNameAndPassword(out mUserName, out mPassWord))
                         {
-                            TcLogger.WriteError($"GetUserNameAndPassword() failed [Id:{TeMessageId.Id_Update_No_Credentials}]");
+                            TcLogger.WriteError($"GetUserNameAndPassword() failed [Id:{TeMessageId.GetUserNameAndPasswordFailed}]");
                             return false;
                         }
 
@@ -89,7 +88,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 }
                 else
                 {
-                    TcLogger.WriteError($"GetUpdateRepository failed, Error 404 [Id:{TeMessageId.Id_Update_Get_Repo_Failed}]");
+                    TcLogger.WriteError($"GetUpdateRepository failed, Error 404 [Id:{TeMessageId.GetUpdateRepositoryFailed}]");
                     return false;
                 }
             }
@@ -99,7 +98,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             TcLogger.WriteInfo("Before GetUpdateInfo()");
             if (!mUpdateUtilities.GetUpdateInfo(mUserName, mPassWord, mArtifactory, out updateInfo))
             {
-                TcLogger.WriteError($"GetUpdateInfo() failed [Id:{TeMessageId.Id_Update_Get_Info_Failed}]");
+                TcLogger.WriteError($"GetUpdateInfo() failed [Id:{TeMessageId.GetUpdateInfoFailed}]");
                 return false;
             }
 
@@ -121,7 +120,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 
                     if (isUpdateNeeded)
                     {
-                        TcLogger.WriteError($"Installed version too old to update [Id:{TeMessageId.Id_Update_Version_Too_Old}]");
+                        TcLogger.WriteError($"Installed version too old to update [Id:{TeMessageId.InstalledVersionTooOldToBeUpdated}]");
 
                         var dr = MessageBox.Show(Resources.InstalledVersionTooOld, Resources.CouldNotStartUpdate, MessageBoxButton.YesNo, MessageBoxImage.Hand);
                         if (dr == MessageBoxResult.Yes)
@@ -138,7 +137,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             }
             catch (Exception e)
             {
-                TcLogger.WriteError($"Error during update installation [Id:{TeMessageId.Id_Update_Error}]", e);
+                TcLogger.WriteError($"Error during update installation [Id:{TeMessageId.ErrorDuringUpdateInstallation}]", e);
             }
 
             if (newInstallation)
@@ -254,7 +253,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             }
             catch (TcChecksumMismatchException)
             {
-                TcLogger.WriteError($"Checksum incorrect. [Id:{TeMessageId.Id_Update_Download_Checksum}]");
+                TcLogger.WriteError($"Checksum incorrect. [Id:{TeMessageId.CheckSumNotCorrect}]");
                 Directory.Delete(downloadPath, true);
             }
             catch (TcUpdateInstallationException)
@@ -263,7 +262,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             }
             catch (Exception ex)
             {
-                TcLogger.WriteError($"Error during download of online update. [Id:{TeMessageId.Id_Update_Download_Failure}]", ex);
+                TcLogger.WriteError($"Error during download of online update. [Id:{TeMessageId.ErrorDuringDownloadOfOnlineUpdate}]", ex);
                 Directory.Delete(downloadPath, true);
             }
         }
@@ -274,13 +273,13 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 
             if (setupExes.Count == 0)
             {
-                TcLogger.WriteError($"setup.exe was not found! [Id:{TeMessageId.Id_Update_No_Setup_Exe}]");
+                TcLogger.WriteError($"setup.exe was not found! [Id:{TeMessageId.SetupExeWasNotFound}]");
                 throw new TcUpdateInstallationException();
             }
 
             if (setupExes.Count > 1)
             {
-                TcLogger.WriteError($"Multiple setup.exe files found. No idea, which one to pick. [Id:{TeMessageId.Id_Update_Setup_Ambiguous}]");
+                TcLogger.WriteError($"Multiple setup.exe files found. No idea, which one to pick. [Id:{TeMessageId.MultipleSetupExeFilesFound}]");
                 throw new TcUpdateInstallationException();
             }
 

@@ -300,24 +300,24 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
             }
             catch (TcChecksumMismatchException)
             {
-                TcLogger.WriteError($"Checksum incorrect. [Id:{TeMessageId.ApplicationOnlineUpdate_001}]", null);
+                TcLogger.WriteError($"Checksum incorrect. [Id:{TeMessageId.CheckSumNotCorrect}]", null);
                 ResetUi(Properties.Resources.CheckSumIncorrect, TeDownloadResult.Failed);
                 Directory.Delete(mDownloadPath, true);
             }
             catch (TcUpdateInstallationException ex)
             {
                 ResetUi(Properties.Resources.InstallationStartError, TeDownloadResult.Failed);
-                TcLogger.WriteError($"{Properties.Resources.InstallationStartError} [Id:{TeMessageId.ApplicationOnlineUpdate_022}]", ex);
+                TcLogger.WriteError($"{Properties.Resources.InstallationStartError} [Id:{TeMessageId.ErrorStartingTheInstallation}]", ex);
                 Directory.Delete(mDownloadPath, true);
             }
             catch (UnauthorizedAccessException e)
             {
-                TcLogger.WriteError($"No access to download directory. [Id:{TeMessageId.ApplicationOnlineUpdate_002}]", e);
+                TcLogger.WriteError($"No access to download directory. [Id:{TeMessageId.NoAccessToDownloadDirectory}]", e);
                 ResetUi(Properties.Resources.DirectoryAccessError, TeDownloadResult.Failed);
             }
             catch (Exception e)
             {
-                TcLogger.WriteError($"Error during download of update. [Id:{TeMessageId.ApplicationOnlineUpdate_003}]", e);
+                TcLogger.WriteError($"Error during download of update. [Id:{TeMessageId.ErrorDuringDownloadOfUpdate}]", e);
                 ResetUi(Properties.Resources.ErrorDownload, TeDownloadResult.Failed);
                 Directory.Delete(mDownloadPath, true);
             }
@@ -456,12 +456,12 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
 
             if (potentialSetups.Count == 0)
             {
-                TcLogger.WriteError($"setup.exe was not found! [Id:{TeMessageId.ApplicationOnlineUpdate_004}]", null);
+                TcLogger.WriteError($"setup.exe was not found! [Id:{TeMessageId.SetupExeWasNotFound}]", null);
                 throw new TcUpdateInstallationException();
             }
             if (potentialSetups.Count > 1)
             {
-                TcLogger.WriteError($"Multiple setup.exe files found. No idea, which one to pick. [Id:{TeMessageId.ApplicationOnlineUpdate_005}]", null);
+                TcLogger.WriteError($"Multiple setup.exe files found. No idea, which one to pick. [Id:{TeMessageId.MultipleSetupExeFilesFound}]", null);
                 throw new TcUpdateInstallationException();
             }
 
