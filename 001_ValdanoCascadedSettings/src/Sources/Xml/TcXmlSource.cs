@@ -45,18 +45,9 @@ namespace Valdano.CascadedSettings.Sources.Xml
 
             TcXmlElementPopulator xmlPopulator = new TcXmlElementPopulator();
 
-            foreach (var s in settings.Children)
-            {
-                var settingElement = new XElement(s.Name);
-                root.Add(settingElement);
-
-                xmlPopulator.AddToXElement(settingElement, s);
-
-                if (s is TcComplexSetting complexSetting && complexSetting.Version > 1)
-                {
-                    settingElement.Add(new XAttribute(TcConstants.XML_VERSION_ATTRIBUTE, complexSetting.Version));
-                }
-            }
+            // The top-level settings are written as the children of one complex setting, so they
+            // get their version attributes as nested ones do.
+            xmlPopulator.AddToXElement(root, new TcComplexSetting(ROOT_ELEMENT, settings.Children.ToArray()));
 
             // The tree is built before this check, so a stream-based source throws only after that
             // work.
