@@ -369,7 +369,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement
         /// </returns>
         public int CompareTo(Interval<TDimension> other)
         {
-            return (int)Math.Round((End - Start - (other.End - other.Start)).Value, 0);
+            return Math.Sign((End - Start - (other.End - other.Start)).Value);
         }
 
         #endregion Implementation of IComparable

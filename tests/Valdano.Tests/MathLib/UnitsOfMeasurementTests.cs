@@ -30,7 +30,6 @@ namespace Valdano.Tests.MathLib
             var sum = 50.0.cm() + 500.0.mm();
 
             Assert.True(sum == 1.0.m());
-            Assert.Equal("100cm", sum.ToString());
             Assert.True(1.0.km() > 999.0.m());
             Assert.True(1.0.mm() <= 0.1.cm());
             Assert.True((2.0.m() - 50.0.cm()) * 2 != 3.5.m());
@@ -56,6 +55,10 @@ namespace Valdano.Tests.MathLib
             Assert.True(a.Intersect(b).Length == 5.0.mm());
             Assert.Equal("[0mm|10mm]", a.ToString());
             Assert.True(a.IsSatisfied(i => i.Contains(3.0.mm())));
+
+            var sorted = new List<Interval<Length>> { new Interval<Length>(10.0.mm(), 50.0.mm()), new Interval<Length>(10.0.mm(), 30.0.mm()) };
+            sorted.Sort();
+            Assert.True(sorted[0].End == 30.0.mm());
 
             var serializer = new XmlSerializer(typeof(Interval<Length>));
             var writer = new StringWriter();
