@@ -14,7 +14,7 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
         public override string Type => TcAnalyticsConstants.MessageTypes.EXIT;
 
         /// <summary>
-        /// See WriteExit: the seconds value is CPU time, not elapsed time.
+        /// See WriteExit: the seconds value is the wall-clock time since the process started.
         /// </summary>
         public class TcExitInformation
         {
