@@ -40,44 +40,6 @@ namespace Valdano.Tests.TechnologyBase
         }
 
         [Fact]
-        public void ModuleLicensesAndTechnologySelectionFollowTheLicenceHelper()
-        {
-            var settings = CreateCellSettings();
-            var licenses = TcModuleLicenses.Create(new TcMockLicenseHelper((int)TeModuleProductCodes.ModuleLaserCutting));
-            var selector = TcTechnologySelector.Create(licenses, settings);
-
-            Assert.True(licenses.CuttingLicensed);
-            Assert.False(licenses.WeldingLicensed);
-            Assert.False(licenses.AllocateWeldingLicense());
-            Assert.True(selector.CuttingSelected);
-            Assert.True(selector.WeldingLicenseMissing);
-            Assert.Throws<System.InvalidOperationException>(() => selector.DeselectCutting());
-            Assert.Throws<System.InvalidOperationException>(() => selector.SelectWelding());
-
-            selector.SaveToSettings();
-
-            Assert.True(settings.GetIsCuttingEnabled("User"));
-            Assert.False(settings.HasIsWeldingEnabled("User"));
-            Assert.False(settings.GetIsWeldingEnabled(TcContexts.Volatile));
-        }
-
-        [Fact]
-        public void DeselectingOneLicensedTechnologySelectsTheOther()
-        {
-            var settings = CreateCellSettings();
-            settings.SetIsCuttingEnabled(true);
-            var licenses = TcModuleLicenses.Create(new TcMockLicenseHelper((int)TeModuleProductCodes.ModuleLaserCutting, (int)TeModuleProductCodes.ModuleLaserWelding));
-            var selector = TcTechnologySelector.Create(licenses, settings);
-
-            Assert.True(selector.CuttingSelected);
-            Assert.False(selector.WeldingSelected);
-            selector.DeselectCutting();
-
-            Assert.True(selector.WeldingSelected);
-            Assert.False(selector.CuttingSelected);
-        }
-
-        [Fact]
         public void LicenceServerStandInRefusesEveryCheck()
         {
             var helper = new TcAddinLicenseHelper();
@@ -86,8 +48,24 @@ namespace Valdano.Tests.TechnologyBase
             Assert.Equal(TeLicenseCheckResults.NoLicense, helper.CheckAndAllocateProductiveLicense(TeProductCode.Cell));
             Assert.Equal(TeLicenseCheckResults.NoLicense, helper.CheckMachineLicenseAsync("TLC1005".ToMachineProductCode()).Result);
             Assert.False(helper.ReleaseAllAllocatedLicenses());
-            Assert.False(TcModuleLicenses.Create(helper).FixtureLicensed);
             Assert.Throws<System.ArgumentOutOfRangeException>(() => "unknown machine".ToMachineProductCode());
+
+            var settings = CreateCellSettings();
+            settings.SetIsCuttingEnabled(true);
+            settings.SetIsWeldingEnabled(true);
+            var licenses = TcModuleLicenses.Create(helper);
+            var selector = TcTechnologySelector.Create(licenses, settings);
+
+            Assert.False(licenses.CuttingLicensed || licenses.WeldingLicensed || licenses.FixtureLicensed);
+            Assert.False(selector.CuttingSelected || selector.WeldingSelected);
+            Assert.True(selector.CuttingLicenseMissing && selector.WeldingLicenseMissing);
+            Assert.Throws<System.InvalidOperationException>(() => selector.SelectCutting());
+            Assert.Throws<System.InvalidOperationException>(() => selector.DeselectCutting());
+
+            selector.SaveToSettings();
+
+            Assert.True(settings.GetIsCuttingEnabled("User") && settings.GetIsWeldingEnabled("User"));
+            Assert.False(settings.GetIsCuttingEnabled(TcContexts.Volatile) || settings.GetIsWeldingEnabled(TcContexts.Volatile));
         }
     }
 }

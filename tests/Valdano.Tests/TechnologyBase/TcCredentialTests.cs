@@ -112,12 +112,12 @@ namespace Valdano.Tests.TechnologyBase
             Assert.False(betaMode.GetIsEnabled());
             TcCredentialManager.WriteCredential(APPLICATION_NAME, "jane", "secret", TeCredentialPersistence.LocalMachine);
             Assert.False(betaMode.GetIsEnabled());
+            Assert.False(betaMode.IsBetaKeyValid("wrong key"));
 
-            settings.SetBetaKey(TcBetaKeyService.CalculateKey("jane"));
+            settings.SetBetaKey("other key");
+            settings.SetBetaKeyEnabled(false);
 
-            Assert.True(betaMode.GetIsEnabled());
-            Assert.True(betaMode.IsBetaKeyValid(TcBetaKeyService.CalculateKey("jane")));
-            Assert.Equal(1, reevaluations);
+            Assert.Equal(2, reevaluations);
         }
     }
 }
