@@ -274,8 +274,8 @@ namespace Valdano.CascadedSettings
             foreach (var property in value.GetType().GetProperties())
             {
                 // Properties with default values are left out, so reading them back gives the
-                // type's defaults.
-                if (property.GetValue(value).IsDefaultValue())
+                // type's defaults; indexers have no single value and are left out too.
+                if (property.GetIndexParameters().Length > 0 || property.GetValue(value).IsDefaultValue())
                 {
                     continue;
                 }
@@ -324,8 +324,11 @@ namespace Valdano.CascadedSettings
                     // InvalidCastException.
                     var key = (string)tt.GetProperty(nameof(KeyValuePair<int, int>.Key)).GetValue(keyValue);
                     object value = tt.GetProperty(nameof(KeyValuePair<int, int>.Value)).GetValue(keyValue);
-                    complex.Children.Add(
-                        ValueToSetting(key, value));
+                    // Null values are left out, as null properties are in ValueToComplex.
+                    if (value != null)
+                    {
+                        complex.Children.Add(ValueToSetting(key, value));
+                    }
                 }
             }
 
@@ -341,6 +344,7 @@ namespace Valdano.CascadedSettings
                 name,
                 value
                     .Cast<object>()
+                    .Where(item => item != null)
                     .Select(item => ValueToSetting(itemName, item)));
         }
 
@@ -429,7 +433,8 @@ namespace Valdano.CascadedSettings
             foreach (var property in targetType.GetProperties())
             {
                 var child = complex.Children.SingleOrDefault(c => c.Name == property.Name);
-                if (child != null)
+                // Get-only properties are stored with the rest but cannot be set back.
+                if (child != null && property.CanWrite)
                 {
                     TypeConverter typeConverter = GetTypeConverterFromProperty(property);
                     object value = ConvertElement(child, property.PropertyType, typeConverter);

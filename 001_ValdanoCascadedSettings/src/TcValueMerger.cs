@@ -79,7 +79,9 @@ namespace Valdano.CascadedSettings
             //whether valueType is or is not nullable
             var newValue = notNullValues.First();
 
-            foreach (var property in valueType.GetProperties())
+            // Get-only properties and indexers cannot be merged into the instance, so they are
+            // left as the first instance has them.
+            foreach (var property in valueType.GetProperties().Where(p => p.CanWrite && p.GetIndexParameters().Length == 0))
             {
                 // Properties left at their type default, such as 0, false or null, count as "not
                 // set" and never override another layer.

@@ -28,6 +28,8 @@ namespace Valdano.Tests.CascadedSettings
             public string State { get; set; }
             public int Command { get; set; }
             public int Progress { get; set; }
+            public int Total => Command + Progress;
+            public int this[int index] => index;
         }
 
         public class TcTool
@@ -82,12 +84,14 @@ namespace Valdano.Tests.CascadedSettings
 
             manager.Set(TcContexts.User, "Dark", "Ui", "Theme");
             manager.Set(TcContexts.User, "Dark", "Ui", "Theme");
+            manager.Set(TcContexts.User, new TcMachineSettings { Command = 2, Progress = 3 }, "Machine");
             manager.Save();
 
-            Assert.Equal(new[] { "Ui.Theme" }, changes);
+            Assert.Equal(new[] { "Ui.Theme", "Machine" }, changes);
             Assert.Throws<InvalidDataException>(() => manager.Set("Unknown", 1, "X"));
             var reloaded = new TcSettingsManager((new TcXmlSource(userFile), TcContexts.User));
             Assert.Equal("Dark", reloaded.Get<string>("Ui", "Theme"));
+            Assert.Equal(5, reloaded.Get<TcMachineSettings>("Machine").Total);
             Assert.Equal("settings", XDocument.Load(userFile).Root.Name);
         }
 
@@ -124,6 +128,7 @@ namespace Valdano.Tests.CascadedSettings
             Assert.Equal("4", merged.State);
             Assert.Equal(1337, merged.Command);
             Assert.Equal(3, merged.Progress);
+            Assert.Equal(1340, merged.Total);
         }
 
         [Fact]

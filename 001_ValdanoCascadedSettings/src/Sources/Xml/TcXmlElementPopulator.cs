@@ -36,6 +36,10 @@ namespace Valdano.CascadedSettings.Sources.Xml
                 // names mark a collection on read.
                 var itemElement = new XElement(item.Name);
                 xmlPopulator.AddToXElement(itemElement, item);
+                if (item is TcComplexSetting complexItem && complexItem.Version > 1)
+                {
+                    itemElement.Add(new XAttribute(TcConstants.XML_VERSION_ATTRIBUTE, complexItem.Version));
+                }
                 mTarget.Add(itemElement);
             }
         }
