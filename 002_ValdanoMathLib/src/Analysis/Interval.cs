@@ -11,7 +11,7 @@ namespace Valdano.MathLib.Analysis
     [Serializable]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
     [XmlType(Namespace = "", TypeName = "Valdano.MathLib.UnitsOfMeasurement.Interval")]
-    [XmlRoot(Namespace = "", ElementName = "Interval", DataType = "string", IsNullable = false)]
+    [XmlRoot(Namespace = "", ElementName = "Interval", IsNullable = false)]
     public struct Interval : IEquatable<Interval>, IComparable<Interval>, System.Runtime.Serialization.ISerializable
     {
         /// <summary>
@@ -52,7 +52,8 @@ namespace Valdano.MathLib.Analysis
         /// <returns>The list of <see cref="Interval" />.</returns>
         public static IEnumerable<Interval> Union(IEnumerable<Interval> ranges)
         {
-            ranges = ranges.ToList();
+            // Sorted by start, so that every range that overlaps or touches another is its neighbour.
+            ranges = Sort(ranges);
 
             // Create a blank list to store all the merged ranges
             var mergedIntervals = new List<Interval>();
@@ -209,7 +210,7 @@ namespace Valdano.MathLib.Analysis
         /// <returns>The new intervals.</returns>
         public static IEnumerable<Interval> operator ^(Interval first, Interval second)
         {
-            return first.Complement(second).ToList();
+            return first.Complement(second).Concat(second.Complement(first)).ToList();
         }
 
         /// <summary>
@@ -663,6 +664,12 @@ namespace Valdano.MathLib.Analysis
             double start = range.Start;
             foreach (var oc in occupied)
             {
+                // Occupied intervals from the range's end on leave the rest of the range free.
+                if (oc.Start >= range.End)
+                {
+                    break;
+                }
+
                 // Produce new empty interval if possible...
                 if (start < oc.Start)
                 {

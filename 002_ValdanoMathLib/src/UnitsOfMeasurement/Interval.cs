@@ -15,7 +15,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement
     [Serializable]
     [System.CodeDom.Compiler.GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
     [XmlType(TypeName = @"Valdano.MathLib.UnitsOfMeasurement.Interval`1", Namespace = "")]
-    [XmlRoot(Namespace = "", ElementName = @"Interval", IsNullable = false, DataType = "string")]
+    [XmlRoot(Namespace = "", ElementName = @"Interval", IsNullable = false)]
     public struct Interval<TDimension> : IEquatable<Interval<TDimension>>, IComparable<Interval<TDimension>>, ISerializable
         where TDimension : Dimension<TDimension>, new()
     {
@@ -210,7 +210,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement
         /// <returns>The result of XOR operation.</returns>
         public static IEnumerable<Interval<TDimension>> operator ^(Interval<TDimension> first, Interval<TDimension> second)
         {
-            return first.Complement(second).ToList();
+            return first.Complement(second).Concat(second.Complement(first)).ToList();
         }
 
         /// <summary>
@@ -255,7 +255,8 @@ namespace Valdano.MathLib.UnitsOfMeasurement
         /// <returns>A union of intervals.</returns>
         public static IEnumerable<Interval<TDimension>> Union(IEnumerable<Interval<TDimension>> ranges)
         {
-            ranges = ranges.ToList();
+            // Sorted by start, so that every range that overlaps or touches another is its neighbour.
+            ranges = ranges.OrderBy(range => range.Start.ToDefault().Value).ToList();
             var result = new List<Interval<TDimension>>();
 
             if (ranges.Any())

@@ -79,6 +79,10 @@ namespace Valdano.Tests.MathLib
             Assert.Equal(
                 new[] { new AnalysisInterval(0, 0.1), new AnalysisInterval(0.2, 0.3), new AnalysisInterval(0.4, 1) },
                 range.ComplementsOf(new[] { new AnalysisInterval(0.3, 0.4), new AnalysisInterval(0.1, 0.2) }));
+            Assert.Equal(new[] { range }, range.ComplementsOf(new[] { new AnalysisInterval(2, 3) }));
+            Assert.Equal(
+                new[] { new AnalysisInterval(0, 3), new AnalysisInterval(5, 6) },
+                AnalysisInterval.Union(new[] { new AnalysisInterval(0, 1), new AnalysisInterval(5, 6), new AnalysisInterval(0.5, 3) }));
         }
 
         [Fact]
