@@ -16,10 +16,12 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 try
                 {
                     var fileInfo = new FileInfo(filepath);
-                    var fileStream = fileInfo.Open(FileMode.Open);
-                    fileStream.Position = 0;
-                    result = BitConverter.ToString(mySHA256.ComputeHash(fileStream));             
-                    fileStream.Close();
+                    // Read-only, so a read-only file can be hashed; closed also when hashing throws.
+                    using (var fileStream = fileInfo.OpenRead())
+                    {
+                        fileStream.Position = 0;
+                        result = BitConverter.ToString(mySHA256.ComputeHash(fileStream));
+                    }
                 }
                 catch (IOException ioe)
                 {

@@ -169,7 +169,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             {
                 var instFwCmd = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), "VALDANO", "Installation", "InstFWcmd.exe");
 
-                var p = new Process
+                using (var p = new Process
                 {
                     StartInfo = new ProcessStartInfo
                     {
@@ -179,16 +179,18 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                         RedirectStandardOutput = true,
                         CreateNoWindow = true,
                     }
-                };
-                p.Start();
-
-                while (!p.StandardOutput.EndOfStream)
+                })
                 {
-                    var line = p.StandardOutput.ReadLine();
-                    standardOut += line;
-                }
+                    p.Start();
 
-                p.WaitForExit();
+                    while (!p.StandardOutput.EndOfStream)
+                    {
+                        var line = p.StandardOutput.ReadLine();
+                        standardOut += line;
+                    }
+
+                    p.WaitForExit();
+                }
 
                 installedPackages = JArray.Parse(standardOut);
             }

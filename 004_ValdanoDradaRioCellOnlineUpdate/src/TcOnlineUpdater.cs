@@ -25,7 +25,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
         private readonly string mArtifactory;
         private readonly TcOnlineUpdateUtilities mUpdateUtilities;
         [DllImport("shell32.dll")]
-        private static extern long ShellExecute(
+        private static extern IntPtr ShellExecute(
                 Int32 hwnd,
                 String cmd,
                 String file,
@@ -125,8 +125,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                         var dr = MessageBox.Show(Resources.InstalledVersionTooOld, Resources.CouldNotStartUpdate, MessageBoxButton.YesNo, MessageBoxImage.Hand);
                         if (dr == MessageBoxResult.Yes)
                         {
-                            await DownloadAndInstallNewOnlineUpdate();
-                            result = TeDownloadResult.Success;
+                            result = await DownloadAndInstallNewOnlineUpdate() ? TeDownloadResult.Success : TeDownloadResult.Failed;
                         }
                     }
                     else
@@ -228,7 +227,10 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             ZipFile.ExtractToDirectory(targetPath, targetDirectory);
         }
 
-        private async Task DownloadAndInstallNewOnlineUpdate()
+        /// <summary>
+        /// Downloads the installer and starts it; false when that fails or is cancelled.
+        /// </summary>
+        private async Task<bool> DownloadAndInstallNewOnlineUpdate()
         {
             TcLogger.WriteInfo("Starting download of new Online update");
 
@@ -246,6 +248,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 await DownloadNewOnlineUpdate(downloadPath);
 
                 InstallFrom(downloadPath);
+                return true;
             }
             catch (OperationCanceledException)
             {
@@ -265,6 +268,8 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 TcLogger.WriteError($"Error during download of online update. [Id:{TeMessageId.ErrorDuringDownloadOfOnlineUpdate}]", ex);
                 Directory.Delete(downloadPath, true);
             }
+
+            return false;
         }
 
         private static void InstallFrom(string directory)
@@ -285,14 +290,19 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 
             var setupExe = setupExes[0];
             TcLogger.WriteInfo($"Starting installation of online update");
-            ShellExecute(
+            // ShellExecute returns a value of 32 or less when it fails or the user declines the elevation.
+            if (ShellExecute(
                 0,
                 "runas",
                 setupExe,
                 "",
                 "",
                 5
-                );
+                ).ToInt64() <= 32)
+            {
+                TcLogger.WriteError($"Installation could not be started. [Id:{TeMessageId.ErrorStartingTheInstallation}]");
+                throw new TcUpdateInstallationException();
+            }
             TcLogger.WriteInfo("Installation process started, closing updater.");
         }
         private bool CheckForInternetConnection()

@@ -19,7 +19,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
     }
 
     /// <summary>Asks the user for a file or a folder.</summary>
-    public class CommonOpenFileDialog
+    public class CommonOpenFileDialog : IDisposable
     {
         /// <summary>Whether a folder, not a file, is chosen.</summary>
         public bool IsFolderPicker { get; set; }
@@ -33,6 +33,11 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
             Console.Error.Write(IsFolderPicker ? "Folder: " : "File: ");
             FileName = Console.In.ReadLine();
             return string.IsNullOrEmpty(FileName) ? CommonFileDialogResult.Cancel : CommonFileDialogResult.Ok;
+        }
+
+        /// <summary>Releases the dialog; the console dialog holds nothing.</summary>
+        public void Dispose()
+        {
         }
     }
 }

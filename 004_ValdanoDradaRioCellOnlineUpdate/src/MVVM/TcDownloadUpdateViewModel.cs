@@ -296,19 +296,19 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
             catch (OperationCanceledException oce)
             {
                 ResetUi(Properties.Resources.DownloadCancelled, TeDownloadResult.Cancelled);
-                Directory.Delete(mDownloadPath, true);
+                DeleteDownloadFolder();
             }
             catch (TcChecksumMismatchException)
             {
                 TcLogger.WriteError($"Checksum incorrect. [Id:{TeMessageId.CheckSumNotCorrect}]", null);
                 ResetUi(Properties.Resources.CheckSumIncorrect, TeDownloadResult.Failed);
-                Directory.Delete(mDownloadPath, true);
+                DeleteDownloadFolder();
             }
             catch (TcUpdateInstallationException ex)
             {
                 ResetUi(Properties.Resources.InstallationStartError, TeDownloadResult.Failed);
                 TcLogger.WriteError($"{Properties.Resources.InstallationStartError} [Id:{TeMessageId.ErrorStartingTheInstallation}]", ex);
-                Directory.Delete(mDownloadPath, true);
+                DeleteDownloadFolder();
             }
             catch (UnauthorizedAccessException e)
             {
@@ -319,7 +319,26 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
             {
                 TcLogger.WriteError($"Error during download of update. [Id:{TeMessageId.ErrorDuringDownloadOfUpdate}]", e);
                 ResetUi(Properties.Resources.ErrorDownload, TeDownloadResult.Failed);
-                Directory.Delete(mDownloadPath, true);
+                DeleteDownloadFolder();
+            }
+        }
+
+        /// <summary>
+        /// Deletes the download folder after a failure or a cancel. A folder that is missing or
+        /// locked stays and is logged: the handlers of the async void Download must not throw.
+        /// </summary>
+        private void DeleteDownloadFolder()
+        {
+            try
+            {
+                if (Directory.Exists(mDownloadPath))
+                {
+                    Directory.Delete(mDownloadPath, true);
+                }
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                TcLogger.WriteError($"No access to download directory. [Id:{TeMessageId.NoAccessToDownloadDirectory}]", e);
             }
         }
 
@@ -335,7 +354,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
 
         [SuppressMessage("Microsoft.StyleCop.CSharp.NamingRules", "SA1300:ElementMustBeginWithUpperCaseLetter", Justification = "Windows service documentation.")]
         [DllImport("shell32.dll")]
-        private static extern long ShellExecute(int hwnd, string cmd, string file, string param1, string param2, int swmode);
+        private static extern IntPtr ShellExecute(int hwnd, string cmd, string file, string param1, string param2, int swmode);
 
         private async Task DownloadFile(string filePathRelativeToUpdateRepository, string targetDirectory, CancellationToken token)
         {
@@ -469,7 +488,11 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
 
             TcLogger.WriteInfo($"Starting installation of update");
 
-            ShellExecute(0, "runas", setupExePath, "", "", 5);
+            // ShellExecute returns a value of 32 or less when it fails or the user declines the elevation.
+            if (ShellExecute(0, "runas", setupExePath, "", "", 5).ToInt64() <= 32)
+            {
+                throw new TcUpdateInstallationException();
+            }
 
             TcLogger.WriteInfo($"Installation process started, closing updater.");
             DownloadResult = TeDownloadResult.Success;

@@ -6,13 +6,14 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
     {
         public string GetDownloadFolder()
         {
-            var dialog = new CommonOpenFileDialog
-                         {
-                             IsFolderPicker = true
-                         };
-
-            var dialogResult = dialog.ShowDialog();
-            return dialogResult == CommonFileDialogResult.Ok ? dialog.FileName : string.Empty;
+            using (var dialog = new CommonOpenFileDialog
+                                {
+                                    IsFolderPicker = true
+                                })
+            {
+                var dialogResult = dialog.ShowDialog();
+                return dialogResult == CommonFileDialogResult.Ok ? dialog.FileName : string.Empty;
+            }
         }
     }
 }

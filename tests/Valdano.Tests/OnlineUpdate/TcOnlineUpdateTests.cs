@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using ServerStandIn;
 using Valdano.DradaRio.Cell.OnlineUpdate;
+using Valdano.DradaRio.Cell.OnlineUpdate.MVVM;
 using Valdano.DradaRio.Cell.TechnologyBase;
 using Valdano.DradaRio.Cell.TechnologyBase.Credentials;
 using Valdano.Tests.AnalyticsServiceCommunication;
@@ -128,6 +129,21 @@ namespace Valdano.Tests.OnlineUpdate
             {
                 Thread.CurrentThread.CurrentUICulture = culture;
             }
+        }
+
+        [Fact]
+        public void DownloadIntoAFolderThatCannotBeMadeIsReportedAsFailed()
+        {
+            Assert.True(Utilities().GetUpdateInfo("jane", "secret", mServer.Artifactory, out var updateInfo));
+            var settings = TcCellSettingsTests.CreateCellSettings("<Services><CheckForUpdates>true</CheckForUpdates></Services>");
+            var viewModel = new TcDownloadUpdateViewModel("DradaRio Cell", "jane", "secret", "2.0.0", mServer.Artifactory, updateInfo, string.Empty, settings, new TcFolderBrowser());
+            var notAFolder = Path.GetTempFileName();
+
+            TcCredentialTests.WithStandardInput(notAFolder + "\n", () => { viewModel.DownloadCommand.Execute(); return 0; });
+            File.Delete(notAFolder);
+
+            Assert.Equal(TeDownloadResult.Failed, viewModel.DownloadResult);
+            Assert.True(viewModel.CanDownload);
         }
 
         [Fact]
