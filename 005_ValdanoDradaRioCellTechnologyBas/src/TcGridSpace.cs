@@ -34,8 +34,8 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         /// <param name="stepCountZ">Number of cells in Z direction.</param>
         public TcGridSpace(Vector3D minimum, Vector3D maximum, int stepCountX, int stepCountY, int stepCountZ)
         {
-            // A zero extent on an axis passes this check but gives a zero cell size there, so that
-            // axis's index division yields infinity or NaN.
+            // A zero extent on an axis passes this check and gives a zero cell size there; CellIndex
+            // puts every value on that plane into the first cell.
             if (minimum.X > maximum.X || minimum.Y > maximum.Y || minimum.Z > maximum.Z)
             {
                 throw new ArgumentException(@"minimum must not be larger than maximum.");
@@ -295,6 +295,12 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         /// </summary>
         private static Int32 CellIndex(double value, double minimum, double maximum, double cellSize, Int32 stepCount)
         {
+            // A flat axis has no extent to divide: on its plane is the first cell, off it is outside.
+            if (cellSize == 0)
+            {
+                return value < minimum ? -1 : value > maximum ? stepCount : 0;
+            }
+
             var index = (Int32)Math.Floor((value - minimum) / cellSize);
             return index == stepCount && value <= maximum ? stepCount - 1 : index;
         }

@@ -18,6 +18,8 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
     public TcRuneGeometry(Shape shape)
     {
       mGeometricObject = new GeometricObject(shape);
+      mGeometricObject.PoseChanged += (s, e) => PoseChanged?.Invoke(this, e);
+      mGeometricObject.ShapeChanged += (s, e) => ShapeChanged?.Invoke(this, e);
     }
 
     public TcRuneGeometry(Shape shape, bool useSharpEdges):this(shape)
@@ -27,6 +29,8 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
     public TcRuneGeometry(Shape shape, Pose pose)
     {
       mGeometricObject = new GeometricObject(shape, pose);
+      mGeometricObject.PoseChanged += (s, e) => PoseChanged?.Invoke(this, e);
+      mGeometricObject.ShapeChanged += (s, e) => ShapeChanged?.Invoke(this, e);
     }
 
     public IGeometricObject Clone()

@@ -23,10 +23,14 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             {
                 return;
             }
+            // Check to ensure we do not delete the temp path when it is empty, nor search all of it
+            if (directoryPath == System.IO.Path.GetDirectoryName(GetTempFileRootDirectory()))
+            {
+                return;
+            }
             // Check if the temp file's parent directory is empty
             bool isDirectoryEmpty = !Directory.EnumerateFiles(directoryPath, "*.*", SearchOption.AllDirectories).Any();
-            // Check to ensure we do not delete the temp path when it is empty
-            if (directoryPath != System.IO.Path.GetDirectoryName(GetTempFileRootDirectory()) && isDirectoryEmpty)
+            if (isDirectoryEmpty)
             {
                 Directory.Delete(directoryPath);
             }

@@ -59,8 +59,12 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
 			lock (mLock)
 			{
 				// Runs under the lock so a concurrent Throttle call cannot swap the action while
-				// it executes.
-				mThrottleAction();
+				// it executes. A call that came after this delay ended has started a new delay, and
+				// the continuation of that delay runs the action instead.
+				if (mThrottleTask.IsCompleted)
+				{
+					mThrottleAction();
+				}
 			}
 		}
 	}

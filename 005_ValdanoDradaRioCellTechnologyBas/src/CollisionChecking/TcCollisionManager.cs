@@ -122,8 +122,8 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
                 // Removes the objects from the domain and from both maps before the provider
                 // leaves the list.
                 RemoveCollisionObjects(collisionObjectProvider);
+                mCollisionObjectProviders.Remove(collisionObjectProvider);
             }
-            mCollisionObjectProviders.Remove(collisionObjectProvider);
         }
 
         /// <summary>
@@ -167,9 +167,10 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
 
         public void AddCollisionObjectProvider(TiCollisionObjectProvider objectProvider)
         {
-            mCollisionObjectProviders.Add(objectProvider);
             lock (mCollisionDomain.CollisionObjects)
             {
+                // Under the lock, so that Update never enumerates the list while it changes.
+                mCollisionObjectProviders.Add(objectProvider);
                 AddCollisionObjects(objectProvider);
             }
         }
@@ -255,9 +256,11 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
 
         private static bool ObjectsHaveDifferentCollisionGroup([NotNull] Pair<CollisionObject> pairOfCollisionObjects)
         {
-            // Only the group numbers decide. Objects in group 0 still collide with objects in
-            // every other group.
-            return pairOfCollisionObjects.First.CollisionGroup != pairOfCollisionObjects.Second.CollisionGroup;
+            // Objects in the NoCollisions group collide with nothing; others collide only with
+            // objects of another group.
+            return pairOfCollisionObjects.First.CollisionGroup != pairOfCollisionObjects.Second.CollisionGroup
+                && pairOfCollisionObjects.First.CollisionGroup != TcCollisionGroups.NoCollisions
+                && pairOfCollisionObjects.Second.CollisionGroup != TcCollisionGroups.NoCollisions;
         }
 
         private void RemoveCollisionObjects(TiCollisionObjectProvider collisionObjectProvider)

@@ -38,8 +38,14 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.Logging
 			// The resolver is attached only while the logger is created, so it can resolve the
 			// assemblies NLog loads while reading its configuration.
 			AppDomain.CurrentDomain.AssemblyResolve += TcAssemblyResolver.ResolveAssembly;
-			mLogger = new TcPluginLogger(loggerName, configFile);
-			AppDomain.CurrentDomain.AssemblyResolve -= TcAssemblyResolver.ResolveAssembly;
+			try
+			{
+				mLogger = new TcPluginLogger(loggerName, configFile);
+			}
+			finally
+			{
+				AppDomain.CurrentDomain.AssemblyResolve -= TcAssemblyResolver.ResolveAssembly;
+			}
 		}
 
 		#endregion

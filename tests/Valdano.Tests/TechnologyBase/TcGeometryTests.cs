@@ -74,7 +74,8 @@ namespace Valdano.Tests.TechnologyBase
             var machine = new TcCubeProvider(0.5, TcCollisionGroups.Machine);
             var sameGroup = new TcCubeProvider(0.25, TcCollisionGroups.Setup);
             var far = new TcCubeProvider(3, TcCollisionGroups.CustomMachinePart);
-            foreach (var provider in new[] { setup, machine, sameGroup, far })
+            var neverColliding = new TcCubeProvider(0.1, TcCollisionGroups.NoCollisions);
+            foreach (var provider in new[] { setup, machine, sameGroup, far, neverColliding })
             {
                 manager.AddCollisionObjectProvider(provider);
             }
@@ -133,6 +134,14 @@ namespace Valdano.Tests.TechnologyBase
             Assert.DoesNotContain(leftFace, grid.QueryForNearestTriangles(leftFace, 1));
             Assert.Equal(8, grid.GetMeshes().Count());
             Assert.Throws<ArgumentOutOfRangeException>(() => grid.AddTriangleMesh(Cube(5, 5, 5)));
+
+            var flat = new TcGridSpace(new Vector3D(0, 0, 0), new Vector3D(2, 2, 0), 2, 2, 1);
+            var square = new TriangleMesh();
+            square.Add(Cube(0, 0, 0, 2).GetTriangle(0));
+            square.Add(Cube(0, 0, 0, 2).GetTriangle(1));
+            flat.AddTriangleMesh(square);
+            Assert.Equal(2, flat.QueryForNearestTriangles(new Vector3D(0.5, 0.5, 0)).Count);
+            Assert.Empty(flat.QueryForNearestTriangles(new Vector3D(0.5, 0.5, 1)));
         }
 
         [Fact]
@@ -218,6 +227,9 @@ namespace Valdano.Tests.TechnologyBase
             var node = new TcGenericGeometrySceneGraphNode(new[] { kept }, new[] { dropped });
             var changes = 0;
             node.GeometryChanged += (s, e) => changes++;
+            var poseChanges = 0;
+            kept.PoseChanged += (s, e) => poseChanges++;
+            kept.Pose = new Pose(new Vector3F(1, 0, 0), Matrix33F.Identity);
 
             node.AddGeometry(dropped, true);
             node.Geometries = node.Geometries.Where(g => g != dropped);
@@ -226,6 +238,7 @@ namespace Valdano.Tests.TechnologyBase
             Assert.Single(node.Meshes);
             Assert.Single(node.CollisionGeometries);
             Assert.Equal(1, changes);
+            Assert.Equal(1, poseChanges);
             node.ClearGeometricObjects();
             Assert.Empty(node.Geometries);
             Assert.Equal(2, changes);
