@@ -22,6 +22,15 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication
         /// message sent afterwards carries those values.
         /// </summary>
         public static TcMessageContext ContextInformation { get; }
+
+        /// <summary>
+        /// One client for every message, so that its connections are reused instead of a new
+        /// client, never disposed, being opened per message.
+        /// </summary>
+        private static readonly HttpClient sClient = new HttpClient()
+        {
+            DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Basic", "<BASIC_AUTH_CREDENTIALS>") }
+        };
         private int mNestCount;
         private readonly string mAnalyticsServer;
         private readonly string mApplicationName;
@@ -55,13 +64,6 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication
             // created.
             message.IsNested = mNestCount > 0;
 
-            var authHeader = new AuthenticationHeaderValue("Basic", "<BASIC_AUTH_CREDENTIALS>");
-
-            var client = new HttpClient()
-            {
-                DefaultRequestHeaders = { Authorization = authHeader }
-            };
-
             try
             {
                 var analyticsMessageContent = new TcAnalyticsMessageContent
@@ -80,7 +82,7 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication
 
                 var content = new StringContent(dataAsString, Encoding.UTF8, "application/json");
 
-                client.PostAsync(mAnalyticsServer + "/api/message/", content);
+                sClient.PostAsync(mAnalyticsServer + "/api/message/", content);
             }
             catch (Exception) { }
         }

@@ -55,16 +55,25 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
             // queried below.
             ProcessorCount = Environment.ProcessorCount;
 
-            var processorInfo = from ManagementObject mo in new ManagementObjectSearcher("select * from Win32_Processor").Get()
-                                select mo;
-            // First throws if the query returns no processor, and that exception escapes the
-            // constructor.
-            ProcessorName = processorInfo.First()?.GetPropertyValue("Name")?.ToString();
+            using (var searcher = new ManagementObjectSearcher("select * from Win32_Processor"))
+            using (var results = searcher.Get())
+            {
+                var processorInfo = from ManagementObject mo in results
+                                    select mo;
+                // First throws if the query returns no processor, and that exception escapes the
+                // constructor.
+                ProcessorName = processorInfo.First()?.GetPropertyValue("Name")?.ToString();
+            }
 
             // Sums the capacity of every memory module in bytes, starting from zero when none are
             // reported.
-            UInt64 computerPhysicalMemory = (from ManagementObject ramMo in new ManagementObjectSearcher("select * from Win32_PhysicalMemory").Get()
-                                             select Convert.ToUInt64(ramMo.GetPropertyValue("Capacity"))).Aggregate(0UL, (current, ramMo) => current + ramMo);
+            UInt64 computerPhysicalMemory;
+            using (var searcher = new ManagementObjectSearcher("select * from Win32_PhysicalMemory"))
+            using (var results = searcher.Get())
+            {
+                computerPhysicalMemory = (from ManagementObject ramMo in results
+                                          select Convert.ToUInt64(ramMo.GetPropertyValue("Capacity"))).Aggregate(0UL, (current, ramMo) => current + ramMo);
+            }
 
             // Bytes to whole megabytes, e.g. 17179869184 bytes gives 16384.
             PhysicalMemoryInMegabytes = Math.Round(computerPhysicalMemory / 1024.0 / 1024.0);
@@ -82,21 +91,25 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
                 ScreenResolutions.Add($"{screen.Bounds.Width}x{screen.Bounds.Height}");
             }
 
-            var systemGraphicCardInfo = from ManagementObject mo in new ManagementObjectSearcher("select * from Win32_VideoController").Get() select mo;
-
-            foreach (var graphicCardInfo in systemGraphicCardInfo)
+            using (var searcher = new ManagementObjectSearcher("select * from Win32_VideoController"))
+            using (var results = searcher.Get())
             {
-                object currentBitsSize = graphicCardInfo?.GetPropertyValue("CurrentBitsPerPixel");
-                object currentHorizontalResolution = graphicCardInfo?.GetPropertyValue("CurrentHorizontalResolution");
-                object currentVerticalResolution = graphicCardInfo?.GetPropertyValue("CurrentVerticalResolution");
-                object currentRefreshRate = graphicCardInfo?.GetPropertyValue("CurrentRefreshRate");
-                object graphicName = graphicCardInfo?.GetPropertyValue("Name");
+                var systemGraphicCardInfo = from ManagementObject mo in results select mo;
 
-                // Adapters without a current mode, such as inactive ones, are skipped; a missing
-                // refresh rate still prints as empty.
-                if (currentBitsSize != null && currentHorizontalResolution != null && currentVerticalResolution != null)
+                foreach (var graphicCardInfo in systemGraphicCardInfo)
                 {
-                    GraphicAdapterNames.Add($"{graphicName} ({currentHorizontalResolution} x {currentVerticalResolution} x {currentRefreshRate} Hz)");
+                    object currentBitsSize = graphicCardInfo?.GetPropertyValue("CurrentBitsPerPixel");
+                    object currentHorizontalResolution = graphicCardInfo?.GetPropertyValue("CurrentHorizontalResolution");
+                    object currentVerticalResolution = graphicCardInfo?.GetPropertyValue("CurrentVerticalResolution");
+                    object currentRefreshRate = graphicCardInfo?.GetPropertyValue("CurrentRefreshRate");
+                    object graphicName = graphicCardInfo?.GetPropertyValue("Name");
+
+                    // Adapters without a current mode, such as inactive ones, are skipped; a missing
+                    // refresh rate still prints as empty.
+                    if (currentBitsSize != null && currentHorizontalResolution != null && currentVerticalResolution != null)
+                    {
+                        GraphicAdapterNames.Add($"{graphicName} ({currentHorizontalResolution} x {currentVerticalResolution} x {currentRefreshRate} Hz)");
+                    }
                 }
             }
         }
@@ -107,8 +120,12 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
             OsVersionFriendlyName = Environment.OSVersion.VersionString;
             try
             {
-                var c = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem");
-                var firstOrDefault = c.Get().Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).FirstOrDefault();
+                object firstOrDefault;
+                using (var c = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+                using (var results = c.Get())
+                {
+                    firstOrDefault = results.Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).FirstOrDefault();
+                }
 
                 if (firstOrDefault != null)
                 {
