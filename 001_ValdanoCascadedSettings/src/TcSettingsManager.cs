@@ -246,9 +246,9 @@ namespace Valdano.CascadedSettings
             // Dictionary.Add throws if the type already has a converter, and in that case no
             // provider is updated.
             mTypeConverters.Add(typeToConvert, converter);
-            foreach (var source in mRegisteredProviders)
+            foreach (var provider in mRegisteredProviders)
             {
-                source.RegisterTypeConverter(typeToConvert, converter);
+                provider.RegisterTypeConverter(typeToConvert, converter);
             }
         }
 
@@ -298,10 +298,10 @@ namespace Valdano.CascadedSettings
         {
             // Unknown contexts are ignored; the relative order of the remaining providers is
             // unchanged.
-            var setting = mRegisteredProviders.FirstOrDefault(p => p.Context == context);
-            if (setting != null)
+            var provider = mRegisteredProviders.FirstOrDefault(p => p.Context == context);
+            if (provider != null)
             {
-                mRegisteredProviders.Remove(setting);
+                mRegisteredProviders.Remove(provider);
             }
         }
 

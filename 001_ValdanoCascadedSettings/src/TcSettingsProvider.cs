@@ -450,14 +450,14 @@ namespace Valdano.CascadedSettings
             var enu = new TcSettingEnumerator().GetEnumerable(setting);
             // A non-generic list target makes each item an object, which then goes to complex
             // conversion.
-            var unknownType = targetType.GenericTypeArguments.Any()
+            var itemType = targetType.GenericTypeArguments.Any()
                 ? targetType.GenericTypeArguments[0]
                 : typeof(object);
 
-            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(unknownType));
+            var list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(itemType));
             foreach (var item in enu)
             {
-                object value = ConvertElement(item, unknownType);
+                object value = ConvertElement(item, itemType);
                 list.Add(value);
             }
 

@@ -16,7 +16,7 @@ namespace Valdano.CascadedSettings.Sources
         /// Format of command lines is "-<SettingName>=<Value>"
         /// Evaluates: pathfragment1.pathfragment2 = value
         /// </summary>
-        private static readonly Regex SRegEx = new Regex("-(?<Path>[A-Za-z0-9\\-_\\.]+)=(?<Value>.*)",
+        private static readonly Regex sRegEx = new Regex("-(?<Path>[A-Za-z0-9\\-_\\.]+)=(?<Value>.*)",
                 RegexOptions.Multiline | RegexOptions.Compiled | RegexOptions.IgnorePatternWhitespace);
 
         private readonly Dictionary<String, String> mCommandlineSettings;
@@ -29,7 +29,7 @@ namespace Valdano.CascadedSettings.Sources
         {
             mCommandlineSettings = new Dictionary<String, String>();
             //NOTE: "Where" call removes first command-line argument becuase it actually doesn't match the regular expression since it's the start of the process.
-            foreach (var matchGroups in args.Select(commandLineArg => SRegEx.Matches(commandLineArg)).Where(matches => matches.Count > 0).Select(matches => matches[0].Groups))
+            foreach (var matchGroups in args.Select(commandLineArg => sRegEx.Matches(commandLineArg)).Where(matches => matches.Count > 0).Select(matches => matches[0].Groups))
             {
                 var section = matchGroups["Path"].Value;
                 var value = matchGroups["Value"].Value;
@@ -47,12 +47,12 @@ namespace Valdano.CascadedSettings.Sources
                 var pathFragments = setting.Key.Split('.');
                 // The top fragment is matched against root children by name, so several arguments
                 // sharing a prefix share one branch.
-                var currentlyTopMostChild = root.Children.FirstOrDefault(c => c.Name == pathFragments[0]);
+                var currentSetting = root.Children.FirstOrDefault(c => c.Name == pathFragments[0]);
 
-                if (currentlyTopMostChild == null)
+                if (currentSetting == null)
                 {
-                    currentlyTopMostChild = new TcComplexSetting(pathFragments[0]);
-                    root.Children.Add(currentlyTopMostChild);
+                    currentSetting = new TcComplexSetting(pathFragments[0]);
+                    root.Children.Add(currentSetting);
                 }
 
                 TiHasChildren previousParent = root;
@@ -61,30 +61,30 @@ namespace Valdano.CascadedSettings.Sources
                 {
                     // Branches built here are complex settings; if a simple setting already sits
                     // on the path, descent stops at it.
-                    if (currentlyTopMostChild is TiHasChildren currentlyTopMostChildCast)
+                    if (currentSetting is TiHasChildren parent)
                     {
-                        previousParent = currentlyTopMostChildCast;
+                        previousParent = parent;
 
                         // SingleOrDefault throws if one parent has two children with the same
                         // name.
-                        var candidate = currentlyTopMostChildCast.Children.SingleOrDefault(c => c.Name == pathFragment);
+                        var candidate = parent.Children.SingleOrDefault(c => c.Name == pathFragment);
 
                         if (candidate != null)
                         {
-                            currentlyTopMostChild = candidate;
+                            currentSetting = candidate;
                         }
                         else
                         {
-                            currentlyTopMostChild = new TcComplexSetting(pathFragment);
-                            currentlyTopMostChildCast.Children.Add(currentlyTopMostChild);
+                            currentSetting = new TcComplexSetting(pathFragment);
+                            parent.Children.Add(currentSetting);
                         }
                     }
                 }
 
                 // The node built for the last fragment is replaced by a simple setting holding the
                 // value, so "-A.B=5" yields A (complex) containing B = "5".
-                previousParent.Children.Remove(currentlyTopMostChild);
-                previousParent.Children.Add(new TcSimpleSetting(currentlyTopMostChild.Name, setting.Value));
+                previousParent.Children.Remove(currentSetting);
+                previousParent.Children.Add(new TcSimpleSetting(currentSetting.Name, setting.Value));
             }
 
             return root;

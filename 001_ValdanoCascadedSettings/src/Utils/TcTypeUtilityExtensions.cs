@@ -34,8 +34,8 @@ namespace Valdano.CascadedSettings.Utils
         }
 
         /// <summary>
-        /// Also true for any type whose definition is one of those interfaces, so List&lt;int&gt;
-        /// qualifies through IEnumerable&lt;&gt;.
+        /// Also true for any type whose definition is one of those interfaces, so IEnumerable&lt;int&gt;
+        /// qualifies; List&lt;int&gt; does not.
         /// </summary>
         public static bool IsKeyValuePairCollection(this Type type)
         {
