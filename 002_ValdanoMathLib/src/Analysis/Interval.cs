@@ -214,7 +214,7 @@ namespace Valdano.MathLib.Analysis
         }
 
         /// <summary>
-        /// Combine the intervals by a logical orong.
+        /// Combine the intervals by a logical or.
         /// </summary>
         /// <param name="first">the first Interval.</param>
         /// <param name="second">the second Interval.</param>
@@ -225,7 +225,7 @@ namespace Valdano.MathLib.Analysis
         }
 
         /// <summary>
-        /// Combine the intervals by a logical andlong.
+        /// Combine the intervals by a logical and.
         /// </summary>
         /// <param name="first">the first Interval.</param>
         /// <param name="second">the second Interval.</param>

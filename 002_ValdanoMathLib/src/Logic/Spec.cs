@@ -3,12 +3,12 @@ namespace Valdano.MathLib.Logic
     using System;
     using System.Diagnostics.CodeAnalysis;
 
-    /// <summary>Represents a predicate to decide yes or no evaluydrand points to a function.</summary>
+    /// <summary>Represents a predicate to decide yes or no by a function.</summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "9.0.0.0")]
     public static class Spec
     {
         /// <summary>
-        /// Represents a predicate to decide yes or no evaluydrand points to a function.
+        /// Represents a predicate to decide yes or no by a function.
         /// </summary>
         /// <typeparam name="T">The kind of operator used.</typeparam>
         /// <param name="weight">Weight to be returned if the predicate is true.</param>
@@ -25,7 +25,7 @@ namespace Valdano.MathLib.Logic
         }
         
         /// <summary>
-        /// Represents a predicate to decide yes or no evaluydrand points to a function.
+        /// Represents a predicate to decide yes or no by a function.
         /// </summary>
         /// <typeparam name="T">The kind of operand of the predicate.</typeparam>
         /// <typeparam name="TR">The kind of return value.</typeparam>
@@ -44,7 +44,7 @@ namespace Valdano.MathLib.Logic
         }
 
         /// <summary>
-        /// Represents a predicate to decide yes or no evaluydrand points to a function.
+        /// Represents a predicate to decide yes or no by a function.
         /// </summary>
         /// <typeparam name="T1">The kind of first operand of the predicate.</typeparam>
         /// <typeparam name="T2">The kind of second operand of the predicate.</typeparam>
@@ -65,7 +65,7 @@ namespace Valdano.MathLib.Logic
         }
 
         /// <summary>
-        /// Represents a predicate to decide yes or no evaluydrand points to a function.
+        /// Represents a predicate to decide yes or no by a function.
         /// </summary>
         /// <typeparam name="T1">The kind of first operand of the predicate.</typeparam>
         /// <typeparam name="T2">The kind of second operand of the predicate.</typeparam>

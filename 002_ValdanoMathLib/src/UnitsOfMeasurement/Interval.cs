@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Valdano.MathLib.Analysis;
-using Valdano.MathLib.Logic;
 
 namespace Valdano.MathLib.UnitsOfMeasurement
 {

@@ -32,7 +32,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement
         /// <returns>true if the object are equal, false otherwise</returns>
         public static bool operator ==(Unit lhs, Unit rhs)
         {
-            return lhs.Equals((object)rhs);
+            return lhs.Equals(rhs);
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
     {
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to km(kilometer).
+        /// and sets the Value property to equal the double operand and the Unit property to km(kilometer).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with km unit</returns>
@@ -22,7 +22,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to km(kilometer).
+        /// and sets the Value property to equal the decimal operand and the Unit property to km(kilometer).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with km unit</returns>
@@ -33,7 +33,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to m(meter).
+        /// and sets the Value property to equal the double operand and the Unit property to m(meter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with m unit</returns>
@@ -44,7 +44,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to m(meter).
+        /// and sets the Value property to equal the decimal operand and the Unit property to m(meter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with m unit</returns>
@@ -55,7 +55,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to cm(centimeter).
+        /// and sets the Value property to equal the double operand and the Unit property to cm(centimeter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with cm unit</returns>
@@ -66,7 +66,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to cm(centimeter).
+        /// and sets the Value property to equal the decimal operand and the Unit property to cm(centimeter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with cm unit</returns>
@@ -77,7 +77,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to dm(decimeter).
+        /// and sets the Value property to equal the double operand and the Unit property to dm(decimeter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with dm unit</returns>
@@ -88,7 +88,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to dm(decimeter).
+        /// and sets the Value property to equal the decimal operand and the Unit property to dm(decimeter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with dm unit</returns>
@@ -99,7 +99,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to mm(millimeter).
+        /// and sets the Value property to equal the double operand and the Unit property to mm(millimeter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with mm unit</returns>
@@ -110,7 +110,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to mm(millimeter).
+        /// and sets the Value property to equal the decimal operand and the Unit property to mm(millimeter).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with mm unit</returns>
@@ -121,7 +121,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to µm(micrometer).
+        /// and sets the Value property to equal the double operand and the Unit property to µm(micrometer).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with µm unit</returns>
@@ -132,7 +132,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to µm(micrometer).
+        /// and sets the Value property to equal the decimal operand and the Unit property to µm(micrometer).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with µm unit</returns>
@@ -143,7 +143,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to inch.
+        /// and sets the Value property to equal the double operand and the Unit property to inch.
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with inch unit</returns>
@@ -154,7 +154,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to inch.
+        /// and sets the Value property to equal the decimal operand and the Unit property to inch.
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with inch unit</returns>
@@ -165,7 +165,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the double operand and the SelectedUnit property to ft(foot).
+        /// and sets the Value property to equal the double operand and the Unit property to ft(foot).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with ft unit</returns>
@@ -176,7 +176,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         /// <summary>
         /// Creates a new instance of the Length dimension 
-        /// and sets the Value property to equal the decimal operand and the SelectedUnit property to ft(foot).
+        /// and sets the Value property to equal the decimal operand and the Unit property to ft(foot).
         /// </summary>
         /// <param name="operand">value</param>
         /// <returns>Length dimension with ft unit</returns>

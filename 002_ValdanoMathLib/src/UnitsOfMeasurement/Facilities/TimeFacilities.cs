@@ -51,7 +51,7 @@ namespace Valdano.MathLib.UnitsOfMeasurement.Facilities
 
         public static Measurement<Time> AsTime(this TimeSpan timeSpan)
         {
-            return TimeFacilities.ms((double)timeSpan.TotalMilliseconds);
+            return TimeFacilities.ms(timeSpan.TotalMilliseconds);
         }
 
     }
