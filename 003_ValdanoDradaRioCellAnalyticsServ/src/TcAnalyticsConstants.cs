@@ -8,8 +8,7 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication
     public class TcAnalyticsConstants
     {
         /// <summary>
-        /// Context names for where a setting or message originates. They are not referenced by the
-        /// writer shown here.
+        /// Context names for where a setting or message originates. The writer does not use them.
         /// </summary>
         public static class ApplicationContext
         {

@@ -12,7 +12,7 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
         /// <summary>
         /// Event type key sent with the message; changing it changes how the event is categorised.
         /// </summary>
-        public override string Type => "application_startup";
+        public override string Type => TcAnalyticsConstants.MessageTypes.STARTUP;
 
         public TcSystemInformation SystemInformation { get; }
     }

@@ -72,7 +72,7 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
             using (var results = searcher.Get())
             {
                 computerPhysicalMemory = (from ManagementObject ramMo in results
-                                          select Convert.ToUInt64(ramMo.GetPropertyValue("Capacity"))).Aggregate(0UL, (current, ramMo) => current + ramMo);
+                                          select Convert.ToUInt64(ramMo.GetPropertyValue("Capacity"))).Aggregate(0UL, (current, capacity) => current + capacity);
             }
 
             // Bytes to whole megabytes, e.g. 17179869184 bytes gives 16384.
@@ -120,19 +120,19 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
             OsVersionFriendlyName = Environment.OSVersion.VersionString;
             try
             {
-                object firstOrDefault;
-                using (var c = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
-                using (var results = c.Get())
+                object caption;
+                using (var searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+                using (var results = searcher.Get())
                 {
-                    firstOrDefault = results.Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).FirstOrDefault();
+                    caption = results.Cast<ManagementObject>().Select(x => x.GetPropertyValue("Caption")).FirstOrDefault();
                 }
 
-                if (firstOrDefault != null)
+                if (caption != null)
                 {
                     var versionNumber = Environment.OSVersion.Version;
                     // Joins the caption with the full runtime version, e.g. caption plus
                     // "10.0.19045.0".
-                    OsVersionFriendlyName = $"{firstOrDefault} {versionNumber.Major}.{versionNumber.Minor}.{versionNumber.Build}.{versionNumber.Revision}";
+                    OsVersionFriendlyName = $"{caption} {versionNumber.Major}.{versionNumber.Minor}.{versionNumber.Build}.{versionNumber.Revision}";
                 }
             }
             catch (Exception)

@@ -21,6 +21,6 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
         /// <summary>
         /// Event type key for update results; changing it changes how the event is categorised.
         /// </summary>
-        public override string Type => "application_update";
+        public override string Type => TcAnalyticsConstants.MessageTypes.UPDATE;
     }
 }

@@ -21,6 +21,6 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
         /// <summary>
         /// Event type key shared by this class and subclasses that do not override it.
         /// </summary>
-        public override string Type => "action_executed_by_user";
+        public override string Type => TcAnalyticsConstants.MessageTypes.USER_ACTION;
     }
 }

@@ -21,7 +21,7 @@ namespace Valdano.DradaRio.Cell.AnalyticsServiceCommunication.Messages
         /// Event type key for orientation changes made by the user.
         /// </summary>
         public override string Type =>
-            "vector_orientation_changed_by_user";
+            TcAnalyticsConstants.MessageTypes.VECTOR_ORIENTATION_ACTION;
 
         public class TcVectorOrientationInformation
         {
