@@ -6,7 +6,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
 {
     internal static class TcLogger
     {
-        private static readonly string mLoggingPath;
+        private static readonly string sLoggingPath;
 
         static TcLogger()
         {
@@ -18,20 +18,20 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
                 Directory.CreateDirectory(path);
             }
 
-            mLoggingPath = Path.Combine(path, "Installer.log");
+            sLoggingPath = Path.Combine(path, "Installer.log");
         }
 
         public static void WriteError(string message, Exception e = null)
         {
             var output = BuildLogMessage("ERROR",message, e);
 
-            if (!File.Exists(mLoggingPath))
+            if (!File.Exists(sLoggingPath))
             {
-                File.WriteAllText(mLoggingPath, output);
+                File.WriteAllText(sLoggingPath, output);
             }
             else
             {
-                File.AppendAllText(mLoggingPath, output);
+                File.AppendAllText(sLoggingPath, output);
             }
         }
 
@@ -39,13 +39,13 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
         {
             var output = BuildLogMessage("INFO", message);
 
-            if (!File.Exists(mLoggingPath))
+            if (!File.Exists(sLoggingPath))
             {
-                File.WriteAllText(mLoggingPath, output);
+                File.WriteAllText(sLoggingPath, output);
             }
             else
             {
-                File.AppendAllText(mLoggingPath, output);
+                File.AppendAllText(sLoggingPath, output);
             }
         }
 

@@ -217,9 +217,9 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate
             }
 
             TcLogger.WriteInfo("Create Checksum");
-            var checkChecksum = new TcChecksumGenerator().CreateCheckSum(targetPath);
+            var computedChecksum = new TcChecksumGenerator().CreateCheckSum(targetPath);
 
-            if (checksum == null || !checkChecksum.Equals(checksum.FirstOrDefault()))
+            if (checksum == null || !computedChecksum.Equals(checksum.FirstOrDefault()))
             {
                     throw new TcChecksumMismatchException();
             }

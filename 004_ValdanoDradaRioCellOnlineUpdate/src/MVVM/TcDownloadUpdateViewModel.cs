@@ -95,7 +95,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
 
             ProgressMessage = Properties.Resources.ClickDownloadToDownload;
 
-            if (currentVersion.IsGreaterThan((TcPackageVersion)"0"))
+            if (currentVersion.IsGreaterThan("0"))
             {
                 ShowUpdateProperties = true;
             }
@@ -293,7 +293,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
                 InstallFrom(mDownloadPath);
                 CloseRequested?.Invoke(this, EventArgs.Empty);
             }
-            catch (OperationCanceledException oce)
+            catch (OperationCanceledException)
             {
                 ResetUi(Properties.Resources.DownloadCancelled, TeDownloadResult.Cancelled);
                 DeleteDownloadFolder();
@@ -410,7 +410,7 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
                     currentSizeRead += size;
                     size = await responseStream.ReadAsync(buffer, 0, buffer.Length, token);
 
-                    var progress = (int)(((double)currentSizeRead / (double)contentLength) * 100.0);
+                    var progress = (int)(((double)currentSizeRead / contentLength) * 100.0);
                     Progress = progress;
                     ProgressMessage = string.Format(Properties.Resources.DownloadInProgress, progress, contentString, mCurrentFileCount, mFileNames.Count);
                 }
@@ -426,10 +426,9 @@ namespace Valdano.DradaRio.Cell.OnlineUpdate.MVVM
 
             ProgressMessage = Properties.Resources.CheckingCheckSum;
 
-            var generator = new TcChecksumGenerator();
-            var createCheckSum = generator.CreateCheckSum(targetPath);
+            var computedChecksum = new TcChecksumGenerator().CreateCheckSum(targetPath);
 
-            if (checksum == null || !createCheckSum.Equals(checksum.FirstOrDefault()))
+            if (checksum == null || !computedChecksum.Equals(checksum.FirstOrDefault()))
             {
                 throw new TcChecksumMismatchException();
             }
