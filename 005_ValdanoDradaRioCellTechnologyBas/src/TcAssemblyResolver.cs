@@ -51,12 +51,10 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
     {
       string name = args.Name;
 
-      Assembly resolvedAssembly =
+      return
         ResolveAssemblyInCurrentDomain(name) ??
         ResolveAssemblyFromRootFolder(name) ??
         ResolveAssemblyFromAddinFolder(name);
-
-      return resolvedAssembly;
     }
 
     /// <summary>

@@ -87,11 +87,11 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             // Runs before the plugin log manager is created, so assembly resolution is set up
             // before NLog configuration is loaded.
             TcAssemblyResolver.SetRootAssembly();
-            var lLogManager = new TcPluginLogManager();
+            var logManager = new TcPluginLogManager();
             // GetCallingAssembly yields the assembly that called this method, so its location is
             // what the configuration is resolved against.
-            lLogManager.Initialize(Assembly.GetCallingAssembly(), configurationFileName, loggerName);
-            sLogger = lLogManager.GetLogger();
+            logManager.Initialize(Assembly.GetCallingAssembly(), configurationFileName, loggerName);
+            sLogger = logManager.GetLogger();
         }
 	}
 }

@@ -63,7 +63,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
       {
         mIsCollisionRelevant = value;
 
-        RaiseEnableCollisionCheckChanged(value);
+        RaiseIsCollisionRelevantChanged(value);
       }
     }
 
@@ -139,7 +139,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
     ///  event.
     /// </summary>
     /// <param name="value">The new value.</param>
-    private void RaiseEnableCollisionCheckChanged(bool value)
+    private void RaiseIsCollisionRelevantChanged(bool value)
     {
       IsCollisionRelevantChanged?.Invoke(this, new TcGenericEventArgs<bool>(value));
     }

@@ -31,7 +31,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
     {
       mTimer.Change(Timeout.Infinite, Timeout.Infinite);
       mTimer.Dispose();
-      mTimer = new Timer(_ => action(), null, interval, TimeSpan.FromMilliseconds(-1));
+      mTimer = new Timer(_ => action(), null, interval, Timeout.InfiniteTimeSpan);
     }
 
     /// <summary>

@@ -54,10 +54,10 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             mMaximum = maximum;
             mGridSize = maximum - minimum;
 
-            var data = new Vector3D(stepCountX, stepCountY, stepCountZ);
+            var stepCounts = new Vector3D(stepCountX, stepCountY, stepCountZ);
             // Component-wise division, e.g. a 100 x 50 x 10 box with 10 x 5 x 2 steps gives cells
             // of 10 x 10 x 5.
-            mCellSize = mGridSize / data;
+            mCellSize = mGridSize / stepCounts;
 
             mRaster = new TcGridCell[mStepCountX, mStepCountY, mStepCountZ];
 

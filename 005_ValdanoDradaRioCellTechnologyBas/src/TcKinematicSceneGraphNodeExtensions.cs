@@ -19,9 +19,9 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         {
             TiJoint<TiSocket, TiPlug> joint = kinTree.GetJoint(strAxis);
 
-            if (joint is TcLinearJoint linearJont)
+            if (joint is TcLinearJoint linearJoint)
             {
-                return linearJont.CurrentPosition;
+                return linearJoint.CurrentPosition;
             }
 
             var rotationJoint = (TcRotationJoint)joint;
@@ -40,9 +40,9 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         {
             TiJoint<TiSocket, TiPlug> joint = kinTree.GetJoint(strAxis);
 
-            if (joint is TcLinearJoint linearJoin)
+            if (joint is TcLinearJoint linearJoint)
             {
-                SetPositionAbs(linearJoin, position);
+                SetPositionAbs(linearJoint, position);
             }
             else
             {
@@ -60,9 +60,9 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         {
             TiJoint<TiSocket, TiPlug> joint = kinTree.GetJoint(strAxis);
 
-            if (joint is TcLinearJoint linearJoin)
+            if (joint is TcLinearJoint linearJoint)
             {
-                SetPositionRel(linearJoin, position);
+                SetPositionRel(linearJoint, position);
             }
             else
             {
@@ -80,9 +80,9 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
         {
             TiJoint<TiSocket, TiPlug> joint = kinTree.GetJoint(strAxis);
 
-            if (joint is TcLinearJoint linearJont)
+            if (joint is TcLinearJoint linearJoint)
             {
-                SetPositionToMax(linearJont);
+                SetPositionToMax(linearJoint);
             }
             else
             {
@@ -99,9 +99,9 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
             // GetJoint yields null.
             TiJoint<TiSocket, TiPlug> joint = kinTree.Descendants.First(des => des.Name == strAxis).Joints.First();
 
-            if (joint is TcLinearJoint linearJont)
+            if (joint is TcLinearJoint linearJoint)
             {
-                SetPositionToMin(linearJont);
+                SetPositionToMin(linearJoint);
             }
             else
             {

@@ -81,8 +81,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
       // the normal; the normal must be perpendicular to the plane for the sign to hold.
       var dotProduct = Vector3F.Dot(v1, v2);
       var det = Vector3F.Dot(normal, Vector3F.Cross(v1, v2));
-      var angle = System.Math.Atan2(det, dotProduct);
-      return angle;
+      return System.Math.Atan2(det, dotProduct);
     }
 
     /// <summary>
@@ -96,8 +95,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase
     {
       var dotProduct = Vector3D.Dot(v1, v2);
       var det = Vector3D.Dot(normal, Vector3D.Cross(v1, v2));
-      var angle = System.Math.Atan2(det, dotProduct);
-      return angle;
+      return System.Math.Atan2(det, dotProduct);
     }
 
     /// <summary>

@@ -19,20 +19,20 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
     /// </summary>
     public class TcCollisionManager : TiCollisionManager
     {
+        private readonly List<TiCollisionObjectProvider> mCollisionObjectProviders;
+        private readonly CollisionDomain mCollisionDomain;
+        private readonly Dictionary<CollisionObject, Func<Contact, object>> mResolverMap;
         /// <summary>
         /// Each collision object maps to exactly one provider. Dictionary.Add throws on a
         /// duplicate, so one object cannot be in two providers or be added twice.
         /// </summary>
-        private readonly List<TiCollisionObjectProvider> mCollisionObjectProviders;
-        private readonly CollisionDomain mCollisionDomain;
-        private readonly Dictionary<CollisionObject, Func<Contact, object>> mResolverMap;
         private readonly Dictionary<CollisionObject, TiCollisionObjectProvider> mCollisionObjectProviderMap;
 
         /// <summary>
         /// The same filter is used for the broad phase and for narrow-phase detection. For example,
         /// two Machine objects (2, 2) are never tested, while Machine and Setup (2, 1) are.
         /// </summary>
-        private static readonly DelegatePairFilter<CollisionObject> mDifferentGroupsFilter = new DelegatePairFilter<CollisionObject>(ObjectsHaveDifferentCollisionGroup);
+        private static readonly DelegatePairFilter<CollisionObject> sDifferentGroupsFilter = new DelegatePairFilter<CollisionObject>(ObjectsHaveDifferentCollisionGroup);
 
         public PartitionType MeshPartitionType{get;set;} = PartitionType.DynamicAABB;
 
@@ -46,8 +46,8 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
             mCollisionDomain = new CollisionDomain();
             mCollisionDomain.EnableMultithreading = true;
             mCollisionDomain.BroadPhase = new SweepAndPruneSpace<CollisionObject>();
-            mCollisionDomain.BroadPhase.Filter = mDifferentGroupsFilter;
-            mCollisionDomain.CollisionDetection.CollisionFilter = mDifferentGroupsFilter;
+            mCollisionDomain.BroadPhase.Filter = sDifferentGroupsFilter;
+            mCollisionDomain.CollisionDetection.CollisionFilter = sDifferentGroupsFilter;
             mCollisionDomain.CollisionDetection.ContactFilter = null;
             // When enabled, every Update first rebuilds the objects of providers that report stale
             // data.
@@ -143,7 +143,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
             {
                 // Each mesh gets a fresh instance. None yields null, and the null-conditional call
                 // then skips the rebuild.
-                shape.Partition = partitionMap[partitionType]();
+                shape.Partition = mPartitionMap[partitionType]();
                 shape.Partition?.Update(true);
             }
 
@@ -161,7 +161,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
         {
             BroadPhaseType = partitionType;
             // Replaces the broad phase with a new, empty instance.
-            mCollisionDomain.BroadPhase = BroadphasePartitionMap[partitionType]();
+            mCollisionDomain.BroadPhase = mBroadphasePartitionMap[partitionType]();
             mCollisionDomain.Update(0);
         }
 
@@ -178,7 +178,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
         /// <summary>
         /// Holds factories rather than instances, so every mesh receives its own partition object.
         /// </summary>
-        private readonly Dictionary<PartitionType, Func<ISpatialPartition<int>>> partitionMap = new Dictionary <PartitionType, Func<ISpatialPartition<int>>>()
+        private readonly Dictionary<PartitionType, Func<ISpatialPartition<int>>> mPartitionMap = new Dictionary <PartitionType, Func<ISpatialPartition<int>>>()
         {
             {PartitionType.None, ()=> { return null;  } },
             {PartitionType.DynamicAABB, ()=> { return new DynamicAabbTree<int>();  } },
@@ -193,7 +193,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
         /// This map has no entry for None or CompressedAABB. Passing either to SetBroadPhaseType
         /// throws KeyNotFoundException.
         /// </summary>
-        private readonly Dictionary<PartitionType, Func<ISpatialPartition<CollisionObject>>> BroadphasePartitionMap = new Dictionary<PartitionType, Func<ISpatialPartition<CollisionObject>>>()
+        private readonly Dictionary<PartitionType, Func<ISpatialPartition<CollisionObject>>> mBroadphasePartitionMap = new Dictionary<PartitionType, Func<ISpatialPartition<CollisionObject>>>()
         {
             {PartitionType.DynamicAABB, ()=> { return new DynamicAabbTree<CollisionObject>();  } },
             {PartitionType.SweepAndPrune, ()=> { return new SweepAndPruneSpace<CollisionObject>();  } },
@@ -284,7 +284,7 @@ namespace Valdano.DradaRio.Cell.TechnologyBase.CollisionChecking
                     // partition is kept.
                     if (triangleMesh.Partition == null)
                     {
-                        triangleMesh.Partition = partitionMap[MeshPartitionType]();
+                        triangleMesh.Partition = mPartitionMap[MeshPartitionType]();
                     }
                 }
                 mCollisionDomain.CollisionObjects.Add(collisionObject);

@@ -1,7 +1,7 @@
 namespace Valdano.DradaRio.Cell.TechnologyBase.Credentials
 {
     /// <summary>
-    /// contains the saved or entered data of an user as well as credential type ledinformation for user information storage
+    /// contains the saved or entered data of an user as well as credential type information for user information storage
     /// </summary>
     public sealed class TcCredentialResult
     {
